@@ -14,37 +14,37 @@ namespace ThrottlingSuite.Core
 		/// Names are matched ignoring case, so "httpget" selects HttpGet.
 		/// </summary>
 		None,
-		HasSessionId,
-		NoSessionId,
-		HasTracking,
-		HasNoTracking,
+		HasSessionId = 1,
+		NoSessionId = 2,
+		HasTracking = 4,
+		HasNoTracking = 8,
 		/// <summary>
 		/// Condition for GET http method.
 		/// </summary>
-		HttpGet,
+		HttpGet = 16,
 		/// <summary>
 		/// Condition for POST http method.
 		/// </summary>
-		HttpPost,
+		HttpPost = 32,
 		/// <summary>
 		/// Condition for PUT http method.
 		/// </summary>
-		HttpPut,
+		HttpPut = 64,
 		/// <summary>
 		/// Condition for DELETE http method.
 		/// </summary>
-		HttpDelete,
+		HttpDelete = 128,
 		/// <summary>
 		/// Condition for OPTIONS http method.
 		/// </summary>
-		HttpOptions,
+		HttpOptions = 256,
 		/// <summary>
 		/// Condition for TRACE http method.
 		/// </summary>
-		HttpTrace,
+		HttpTrace = 512,
 		/// <summary>
 		/// Condition for PATCH http method.
 		/// </summary>
-		HttpPatch,
+		HttpPatch = 1024,
 	}
 }
