@@ -23,21 +23,21 @@ namespace ThrottlingSuite.Core
 			ThrottlingScopeItem sItem = null;
 			XmlNode xn = null;
 			var condition = ScopeItemConditionType.None;
-			foreach (XmlNode xn1 in xmlData.ChildNodes)
+			foreach (XmlNode childNode in xmlData.ChildNodes)
 			{
-				if (xn1.NodeType != XmlNodeType.Element)
+				if (childNode.NodeType != XmlNodeType.Element)
 				{
 					continue;
 				}
-				if (xn1.Name == "clear")
+				if (childNode.Name == "clear")
 				{
 					result.Items.Clear();
 					continue;
 				}
 				sItem = new ThrottlingScopeItem();
 				// Every element name other than "add" (such as "remove") yields an excluding item.
-				sItem.Include = xn1.Name == "add";
-				xn = xn1.Attributes.GetNamedItem("path");
+				sItem.Include = childNode.Name == "add";
+				xn = childNode.Attributes.GetNamedItem("path");
 				// When both attributes are present, "path" wins and no regex is built.
 				if (xn != null)
 				{
@@ -45,7 +45,7 @@ namespace ThrottlingSuite.Core
 				}
 				else
 				{
-					xn = xn1.Attributes.GetNamedItem("pathRegex");
+					xn = childNode.Attributes.GetNamedItem("pathRegex");
 					if (xn == null)
 					{
 						throw new ApplicationException(
@@ -55,7 +55,7 @@ namespace ThrottlingSuite.Core
 					sItem.PathRegex = new Regex(sItem.Path,
 						RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.Singleline | RegexOptions.CultureInvariant);
 				}
-				xn = xn1.Attributes.GetNamedItem("condition");
+				xn = childNode.Attributes.GetNamedItem("condition");
 				if (xn != null)
 				{
 					xn.InnerText = xn.InnerText.Trim();
