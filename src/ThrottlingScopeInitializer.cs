@@ -59,7 +59,6 @@ namespace ThrottlingSuite.Core
 				if (xn != null)
 				{
 					xn.InnerText = xn.InnerText.Trim();
-					condition = ScopeItemConditionType.None;
 					// An unrecognized condition leaves the item's condition type untouched rather
 					// than failing.
 					if (Enum.TryParse(xn.InnerText, true, out condition))
