@@ -53,7 +53,7 @@ namespace ThrottlingSuite.Core
 		[DataMember(Name = "pathRegexOptions", EmitDefaultValue = false)]
 		private RegexOptions? PathRegexOptions
 		{
-			get { return PathRegex == null ? (RegexOptions?)null : PathRegex.Options; }
+			get { return PathRegex?.Options; }
 			set { pathRegexOptions = value; }
 		}
 
